@@ -98,5 +98,81 @@ namespace DCResistor
                
             }
         }
+        private void DeleteRecvBuf(int n)//从接收Buffer中删除前n个字节
+        {
+            Array.Copy(bufferArray, n, bufferArray, 0, bufferArrayLen - n);
+            bufferArrayLen = bufferArrayLen - n;
+        }
+        private bool checkSum()//校验Buffer开头的一帧：校验码为之前所有字节之和的低8位
+        {
+            int n = bufferArray[2];
+            int sum = 0;
+            for (int i = 0; i < n + 3; i++)
+            {
+                sum = sum + bufferArray[i];
+            }
+            return (byte)sum == bufferArray[n + 3];
+        }
+        private char CodeConvert(byte b)//ASCII码转换为字符
+        {
+            return (char)b;
+        }
+        private static readonly String[] currentNames = { "10mA", "100mA", "1A", "3A", "5A", "10A", "20A", "30A", "40A", "50A", "60A", "1mA", "自动" };//下标即电流代码
+        private void AddCurrent(byte code)//添加仪器支持的测试电流，每种只添加一次
+        {
+            bool added;
+            switch (code)
+            {
+                case 0: added = i10ma; i10ma = true; break;
+                case 1: added = i100ma; i100ma = true; break;
+                case 2: added = i1a; i1a = true; break;
+                case 3: added = i3a; i3a = true; break;
+                case 4: added = i5a; i5a = true; break;
+                case 5: added = i10a; i10a = true; break;
+                case 6: added = i20a; i20a = true; break;
+                case 7: added = i30a; i30a = true; break;
+                case 8: added = i40a; i40a = true; break;
+                case 9: added = i50a; i50a = true; break;
+                case 10: added = i60a; i60a = true; break;
+                case 11: added = i1ma; i1ma = true; break;
+                case 13: added = false; code = 12; break;//自动
+                default: return;
+            }
+            if (!added)
+            {
+                ccbCurrents.Items.Add(currentNames[code]);
+            }
+        }
+        private void setStartTestStatus()//开始测试：显示测试数据，隐藏历史记录
+        {
+            beginTest = true;
+            lblTestCurrent.Visible = true;
+            lblVoltage.Visible = true;
+            lblResistor.Visible = true;
+            lblCarrierTime.Visible = true;
+            lblDate.Visible = false;
+            lblTime.Visible = false;
+            lblFrequency.Visible = false;
+            lblSN.Visible = false;
+            lblTP.Visible = false;
+            lblTestLocation.Visible = false;
+            lblTemp.Visible = false;
+            lblMa.Visible = false;
+            lblTrTemp.Visible = false;
+            lblTeTemp.Visible = false;
+            btnStart.Enabled = false;
+            btnReadPara.Enabled = false;
+            btnComConnect.Enabled = false;
+            btnDisconnect.Enabled = false;
+            btnHistory.Enabled = false;
+            btnExitHistory.Enabled = false;
+        }
+        private void setTestEnd()//测试结束
+        {
+            beginTest = false;
+            btnPause.Enabled = false;
+            btnResume.Enabled = false;
+            btnExit.Enabled = false;
+        }
     }
 }
