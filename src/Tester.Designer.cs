@@ -370,6 +370,7 @@ namespace DCResistor
             this.btnComConnect.Name = "btnComConnect";
             this.btnComConnect.Size = new global::System.Drawing.Size(110, 34);
             this.btnComConnect.Text = "连接仪器";
+            this.btnComConnect.Click += new global::System.EventHandler(this.btnComConnect_Click);
             // 
             // btnDisconnect
             // 
@@ -377,6 +378,7 @@ namespace DCResistor
             this.btnDisconnect.Name = "btnDisconnect";
             this.btnDisconnect.Size = new global::System.Drawing.Size(110, 34);
             this.btnDisconnect.Text = "断开连接";
+            this.btnDisconnect.Click += new global::System.EventHandler(this.btnDisconnect_Click);
             // 
             // btnReadPara
             // 

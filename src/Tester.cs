@@ -98,6 +98,53 @@ namespace DCResistor
                
             }
         }
+        private void SendCommand(byte command, params byte[] data)//按帧格式发送命令：0x24 命令码 长度 数据 校验码 0x2A
+        {
+            byte[] frame = new byte[data.Length + 5];
+            frame[0] = 0x24;
+            frame[1] = command;
+            frame[2] = (byte)data.Length;
+            Array.Copy(data, 0, frame, 3, data.Length);
+            int sum = 0;
+            for (int i = 0; i < data.Length + 3; i++)
+            {
+                sum = sum + frame[i];
+            }
+            frame[data.Length + 3] = (byte)sum;
+            frame[data.Length + 4] = 0x2A;
+            serialPort1.Write(frame, 0, frame.Length);
+        }
+        private void btnComConnect_Click(object sender, EventArgs e)//打开选中的串口并连接仪器
+        {
+            if (this.listBox3.SelectedItem == null)
+            {
+                return;
+            }
+            try
+            {
+                if (serialPort1.IsOpen) serialPort1.Close();
+                serialPort1.PortName = this.listBox3.SelectedItem.ToString();
+                serialPort1.Open();
+                SendCommand(0xBB, 0);
+            }
+            catch (Exception ex)
+            {
+                this.lblAlarm.Text = ex.Message;
+            }
+        }
+        private void btnDisconnect_Click(object sender, EventArgs e)//断开连接，恢复启动时的状态
+        {
+            serialPort1.Close();
+            this.btnDisconnect.Enabled = false;
+            this.btnHistory.Enabled = false;
+            this.btnExitHistory.Enabled = false;
+            this.btnStart.Enabled = false;
+            this.btnReadPara.Enabled = false;
+            this.grpSystem.Enabled = false;
+            this.grpSysSetting.Enabled = false;
+            this.listBox3.Items.Clear();
+            comconnect();
+        }
         private void DeleteRecvBuf(int n)//从接收Buffer中删除前n个字节
         {
             Array.Copy(bufferArray, n, bufferArray, 0, bufferArrayLen - n);

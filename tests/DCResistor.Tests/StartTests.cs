@@ -11,11 +11,11 @@ namespace DCResistor.Tests
         {
             using (var tester = new Tester())
             {
-                Assert.Contains("/dev/ttyS20", FormAccess.Get<ListBox>(tester, "listBox3").Items.Cast<string>());
-                Assert.Equal("请点击选择串口", FormAccess.Get<Label>(tester, "lblAlarm").Text);
+                Assert.Contains("/dev/ttyS20", Bench.Get<ListBox>(tester, "listBox3").Items.Cast<string>());
+                Assert.Equal("请点击选择串口", Bench.Get<Label>(tester, "lblAlarm").Text);
                 foreach (var name in new[] { "btnDisconnect", "btnHistory", "btnExitHistory", "btnStart", "btnPause", "btnResume", "btnExit", "btnPrint", "btnSave" })
                 {
-                    Assert.False(FormAccess.Get<Button>(tester, name).Enabled, name);
+                    Assert.False(Bench.Get<Button>(tester, name).Enabled, name);
                 }
             }
         }
