@@ -387,6 +387,7 @@ namespace DCResistor
             this.btnReadPara.Name = "btnReadPara";
             this.btnReadPara.Size = new global::System.Drawing.Size(110, 34);
             this.btnReadPara.Text = "读取参数";
+            this.btnReadPara.Click += new global::System.EventHandler(this.btnReadPara_Click);
             // 
             // btnStart
             // 
@@ -394,6 +395,7 @@ namespace DCResistor
             this.btnStart.Name = "btnStart";
             this.btnStart.Size = new global::System.Drawing.Size(110, 34);
             this.btnStart.Text = "开始测试";
+            this.btnStart.Click += new global::System.EventHandler(this.btnStart_Click);
             // 
             // btnPause
             // 
@@ -401,6 +403,7 @@ namespace DCResistor
             this.btnPause.Name = "btnPause";
             this.btnPause.Size = new global::System.Drawing.Size(110, 34);
             this.btnPause.Text = "暂停测试";
+            this.btnPause.Click += new global::System.EventHandler(this.btnPause_Click);
             // 
             // btnResume
             // 
@@ -408,6 +411,7 @@ namespace DCResistor
             this.btnResume.Name = "btnResume";
             this.btnResume.Size = new global::System.Drawing.Size(110, 34);
             this.btnResume.Text = "继续测试";
+            this.btnResume.Click += new global::System.EventHandler(this.btnResume_Click);
             // 
             // btnExit
             // 
@@ -415,6 +419,7 @@ namespace DCResistor
             this.btnExit.Name = "btnExit";
             this.btnExit.Size = new global::System.Drawing.Size(110, 34);
             this.btnExit.Text = "停止测试";
+            this.btnExit.Click += new global::System.EventHandler(this.btnExit_Click);
             // 
             // btnSave
             // 
@@ -422,6 +427,7 @@ namespace DCResistor
             this.btnSave.Name = "btnSave";
             this.btnSave.Size = new global::System.Drawing.Size(110, 34);
             this.btnSave.Text = "存储结果";
+            this.btnSave.Click += new global::System.EventHandler(this.btnSave_Click);
             // 
             // btnPrint
             // 
@@ -429,6 +435,7 @@ namespace DCResistor
             this.btnPrint.Name = "btnPrint";
             this.btnPrint.Size = new global::System.Drawing.Size(110, 34);
             this.btnPrint.Text = "打印结果";
+            this.btnPrint.Click += new global::System.EventHandler(this.btnPrint_Click);
             // 
             // btnExitTest
             // 
@@ -437,6 +444,7 @@ namespace DCResistor
             this.btnExitTest.Name = "btnExitTest";
             this.btnExitTest.Size = new global::System.Drawing.Size(110, 34);
             this.btnExitTest.Text = "退出测试";
+            this.btnExitTest.Click += new global::System.EventHandler(this.btnExitTest_Click);
             // 
             // btnHistory
             // 
@@ -714,6 +722,7 @@ namespace DCResistor
             this.button1.Name = "button1";
             this.button1.Size = new global::System.Drawing.Size(90, 30);
             this.button1.Text = "折算";
+            this.button1.Click += new global::System.EventHandler(this.button1_Click);
             // 
             // listBox1
             // 

@@ -145,6 +145,84 @@ namespace DCResistor
             this.listBox3.Items.Clear();
             comconnect();
         }
+        private void btnReadPara_Click(object sender, EventArgs e)//ReadBootParaARM：读取仪器的测试参数
+        {
+            SendCommand(0x2F, 0);
+        }
+        private bool ReadTemps(out byte[] temps)//测试温度和折算温度：t >= 0 为 [t, 0]，t < 0 为 [256 + t, 1]
+        {
+            int testT, transT;
+            temps = null;
+            if (!int.TryParse(this.ccbTestTemp.Text, out testT))
+            {
+                this.lblAlarm.Text = "测试温度必须是整数";
+                return false;
+            }
+            if (!int.TryParse(this.ccbTransTemp.Text, out transT))
+            {
+                this.lblAlarm.Text = "折算温度必须是整数";
+                return false;
+            }
+            temps = new byte[] { (byte)(testT < 0 ? 256 + testT : testT), (byte)(testT < 0 ? 1 : 0), (byte)(transT < 0 ? 256 + transT : transT), (byte)(transT < 0 ? 1 : 0) };
+            return true;
+        }
+        private void btnStart_Click(object sender, EventArgs e)//开始测试：电流代码，分接位置，温度折算开关，绕组材料，测试温度，折算温度
+        {
+            int current = Array.IndexOf(currentNames, this.ccbCurrents.Text);
+            int position;
+            byte[] temps;
+            if (current < 0)
+            {
+                this.lblAlarm.Text = "请选择测试电流";
+                return;
+            }
+            if (!int.TryParse(this.ccbTestPosition.Text, out position))
+            {
+                this.lblAlarm.Text = "分接位置必须是整数";
+                return;
+            }
+            if (!ReadTemps(out temps))
+            {
+                return;
+            }
+            SendCommand(0x23, (byte)current, (byte)position, (byte)(this.ccbTempSwitch.SelectedIndex == 1 ? 1 : 0), (byte)(this.ccbMatrl.SelectedIndex == 1 ? 1 : 0), temps[0], temps[1], temps[2], temps[3]);
+        }
+        private void btnPause_Click(object sender, EventArgs e)//暂停测试
+        {
+            SendCommand(0x28, 1);
+            beginPause = true;
+            dtPause = DateTime.Now;
+        }
+        private void btnResume_Click(object sender, EventArgs e)//继续测试
+        {
+            SendCommand(0x28, 0);
+            dtResume = DateTime.Now;
+        }
+        private void btnExit_Click(object sender, EventArgs e)//停止测试电流，结束消弧
+        {
+            SendCommand(0x26, 0);
+            dtArcExtinction = DateTime.Now;
+        }
+        private void btnSave_Click(object sender, EventArgs e)//测试结果存入下位机
+        {
+            SendCommand(0x22, 0);
+        }
+        private void btnPrint_Click(object sender, EventArgs e)//下位机打印
+        {
+            SendCommand(0x21, 0);
+        }
+        private void btnExitTest_Click(object sender, EventArgs e)//ExitTest：退出测试界面
+        {
+            SendCommand(0x29, 0);
+        }
+        private void button1_Click(object sender, EventArgs e)//ReadConnetPara：读取折算电阻
+        {
+            byte[] temps;
+            if (ReadTemps(out temps))
+            {
+                SendCommand(0x4A, (byte)(this.ccbMatrl.SelectedIndex == 1 ? 1 : 0), temps[0], temps[1], temps[2], temps[3]);
+            }
+        }
         private void DeleteRecvBuf(int n)//从接收Buffer中删除前n个字节
         {
             Array.Copy(bufferArray, n, bufferArray, 0, bufferArrayLen - n);

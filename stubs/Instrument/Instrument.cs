@@ -7,6 +7,7 @@ using System.Globalization;
 using System.IO.Ports;
 using System.Linq;
 using System.Text;
+using System.Threading;
 
 namespace DCResistor.Instrument
 {
@@ -18,11 +19,23 @@ namespace DCResistor.Instrument
         static byte[] tester = Encoding.ASCII.GetBytes("TESTER01");
         static byte[] location = Encoding.ASCII.GetBytes("LAB 1   ");
         static TimeSpan clockOffset = TimeSpan.Zero;
+        static readonly float[] amps = { 0.01f, 0.1f, 1, 3, 5, 10, 20, 30, 40, 50, 60, 0.001f, 1 };   // by current code; 12 自动 uses 1A
+        static float ohms = 1.5f;                       // the simulated winding
+        // settings as 0x23 sends them: current code, position, switch, material, test temp, sign, conv. temp, sign
+        static byte[] settings = { 2, 1, 0, 1, 20, 0, 75, 0 };
+        static bool testing, paused;
+        static int seconds;
+        static float lastOhms;
+        static readonly object gate = new object();
+        static Timer seconder, discharger;
 
         static void Main(string[] args)
         {
+            if (args.Length > 0) ohms = float.Parse(args[0], CultureInfo.InvariantCulture);
             port = new SerialPort(args.Length > 1 ? args[1] : "/tmp/dcresistor-instrument");
             port.Open();
+            seconder = new Timer(Tick, null, 1000, 1000);
+            new Thread(ReadConsole) { IsBackground = true }.Start();
             List<byte> buffer = new List<byte>();
             byte[] chunk = new byte[256];
             while (true)
@@ -46,7 +59,7 @@ namespace DCResistor.Instrument
                     }
                     byte command = buffer[1];
                     buffer.RemoveRange(0, len);
-                    Answer(command, data);
+                    lock (gate) Answer(command, data);
                 }
             }
         }
@@ -60,7 +73,81 @@ namespace DCResistor.Instrument
                     Send(0xBB, Join(sn, tester, location, new byte[3]));
                     SendClock();
                     break;
+                case 0x2F:  // read parameters: type 10A, currents 10mA .. 10A and 自动, the last settings
+                    Send(0x2F, Join(new byte[] { 0x03, (byte)(settings[0] | 0x80), 0, 1, 2, 3, 4, 5, 0xFF, 0xFF }, settings.Skip(1).Take(7).ToArray()));
+                    break;
+                case 0x23:  // start a test with these settings
+                    settings = data;
+                    testing = true;
+                    paused = false;
+                    seconds = 0;
+                    Send(0x23, Join(BitConverter.GetBytes(Amps()), BitConverter.GetBytes(Amps() * ohms), new byte[2]));
+                    break;
+                case 0x28:  // [1] pause, [0] resume
+                    paused = data[0] == 1;
+                    break;
+                case 0x26:  // stop the current; discharged a second later
+                    testing = false;
+                    Send(0x26, 0);
+                    discharger = new Timer(delegate { lock (gate) Send(0x25, 0, 0, 0, 0); }, null, 1000, Timeout.Infinite);
+                    break;
+                case 0x22:  // store the result
+                    Send(0x22, 0);
+                    break;
+                case 0x21:  // print
+                    Send(0x21, 0);
+                    break;
+                case 0x29:  // leave the test screen
+                    testing = false;
+                    Send(0x29, 0);
+                    Send(0xC0, 0);
+                    break;
+                case 0x4A:  // converted resistance of the last measurement
+                    Send(0x4A, Join(new byte[1], BitConverter.GetBytes(Converted(data[0], Temp(data, 1), Temp(data, 3)))));
+                    break;
             }
+        }
+
+        // Once a second during a test, not while paused: I, V, R, seconds; with the switch on, also the converted R.
+        static void Tick(object state)
+        {
+            lock (gate)
+            {
+                if (!testing || paused) return;
+                seconds++;
+                lastOhms = ohms;
+                byte[] data = Join(BitConverter.GetBytes(Amps()), BitConverter.GetBytes(Amps() * ohms), BitConverter.GetBytes(ohms), BitConverter.GetBytes((ushort)seconds));
+                if (settings[2] == 1) data = Join(data, new byte[1], BitConverter.GetBytes(Converted(settings[3], Temp(settings, 4), Temp(settings, 6))));
+                Send(0x24, data);
+            }
+        }
+
+        // A line "drop" sends 0x27: the link was lost during a test.
+        static void ReadConsole()
+        {
+            string line;
+            while ((line = Console.ReadLine()) != null)
+            {
+                if (line.Trim() == "drop") lock (gate) Send(0x27, new byte[9]);
+            }
+        }
+
+        static float Amps()
+        {
+            return amps[settings[0]];
+        }
+
+        // R x (K + conv. temp) / (K + test temp), K = 235 for copper (1), 225 for aluminium (0)
+        static float Converted(byte material, int testTemp, int convTemp)
+        {
+            int k = material == 1 ? 235 : 225;
+            return lastOhms * (k + convTemp) / (k + testTemp);
+        }
+
+        // a temperature byte and its sign byte: [t, 0] or [256 + t, 1]
+        static int Temp(byte[] data, int at)
+        {
+            return data[at + 1] == 0 ? data[at] : data[at] - 256;
         }
 
         static void SendClock()
