@@ -452,6 +452,7 @@ namespace DCResistor
             this.btnHistory.Name = "btnHistory";
             this.btnHistory.Size = new global::System.Drawing.Size(110, 34);
             this.btnHistory.Text = "历史记录";
+            this.btnHistory.Click += new global::System.EventHandler(this.btnHistory_Click);
             // 
             // btnExitHistory
             // 
@@ -459,6 +460,7 @@ namespace DCResistor
             this.btnExitHistory.Name = "btnExitHistory";
             this.btnExitHistory.Size = new global::System.Drawing.Size(110, 34);
             this.btnExitHistory.Text = "退出历史";
+            this.btnExitHistory.Click += new global::System.EventHandler(this.btnExitHistory_Click);
             // 
             // lblAlarm
             // 
@@ -730,6 +732,7 @@ namespace DCResistor
             this.listBox1.Location = new global::System.Drawing.Point(720, 50);
             this.listBox1.Name = "listBox1";
             this.listBox1.Size = new global::System.Drawing.Size(230, 328);
+            this.listBox1.SelectedIndexChanged += new global::System.EventHandler(this.listBox1_SelectedIndexChanged);
             // 
             // contextMenuStrip1
             // 
@@ -744,12 +747,14 @@ namespace DCResistor
             this.删除选中的历史记录ToolStripMenuItem.Name = "删除选中的历史记录ToolStripMenuItem";
             this.删除选中的历史记录ToolStripMenuItem.Size = new global::System.Drawing.Size(172, 22);
             this.删除选中的历史记录ToolStripMenuItem.Text = "删除选中的历史记录";
+            this.删除选中的历史记录ToolStripMenuItem.Click += new global::System.EventHandler(this.删除选中的历史记录ToolStripMenuItem_Click);
             // 
             // 删除所有历史记录ToolStripMenuItem
             // 
             this.删除所有历史记录ToolStripMenuItem.Name = "删除所有历史记录ToolStripMenuItem";
             this.删除所有历史记录ToolStripMenuItem.Size = new global::System.Drawing.Size(172, 22);
             this.删除所有历史记录ToolStripMenuItem.Text = "删除所有历史记录";
+            this.删除所有历史记录ToolStripMenuItem.Click += new global::System.EventHandler(this.删除所有历史记录ToolStripMenuItem_Click);
             // 
             // grpSysSetting
             // 

@@ -223,6 +223,37 @@ namespace DCResistor
                 SendCommand(0x4A, (byte)(this.ccbMatrl.SelectedIndex == 1 ? 1 : 0), temps[0], temps[1], temps[2], temps[3]);
             }
         }
+        private void btnHistory_Click(object sender, EventArgs e)//QueryMem：查询下位机中的历史记录
+        {
+            this.listBox1.Items.Clear();
+            SendCommand(0x4F, 0);
+        }
+        private void listBox1_SelectedIndexChanged(object sender, EventArgs e)//QueryTestInfo：读取选中的历史记录
+        {
+            if (this.listBox1.SelectedIndex >= 0)
+            {
+                SendCommand(0x46, (byte)this.listBox1.SelectedIndex);
+                SendCommand(0x48, (byte)this.listBox1.SelectedIndex);
+            }
+        }
+        private void 删除选中的历史记录ToolStripMenuItem_Click(object sender, EventArgs e)//删除选中的历史记录
+        {
+            int index = this.listBox1.SelectedIndex;
+            if (index >= 0)
+            {
+                SendCommand(0x45, (byte)index);
+                this.listBox1.Items.RemoveAt(index);
+            }
+        }
+        private void 删除所有历史记录ToolStripMenuItem_Click(object sender, EventArgs e)//删除所有历史记录
+        {
+            SendCommand(0x44, 0);
+            this.listBox1.Items.Clear();
+        }
+        private void btnExitHistory_Click(object sender, EventArgs e)//退出历史数据查询
+        {
+            SendCommand(0x49, 0);
+        }
         private void DeleteRecvBuf(int n)//从接收Buffer中删除前n个字节
         {
             Array.Copy(bufferArray, n, bufferArray, 0, bufferArrayLen - n);

@@ -28,6 +28,8 @@ namespace DCResistor.Instrument
         static float lastOhms;
         static readonly object gate = new object();
         static Timer seconder, discharger;
+        // stored results: when, and the data of their 0x46 and 0x48 answers
+        static readonly List<Tuple<DateTime, byte[], byte[]>> results = new List<Tuple<DateTime, byte[], byte[]>>();
 
         static void Main(string[] args)
         {
@@ -92,7 +94,31 @@ namespace DCResistor.Instrument
                     discharger = new Timer(delegate { lock (gate) Send(0x25, 0, 0, 0, 0); }, null, 1000, Timeout.Infinite);
                     break;
                 case 0x22:  // store the result
+                    DateTime now = DateTime.Now + clockOffset;
+                    results.Add(Tuple.Create(now,
+                        Join(Clock(now), new[] { Bcd(settings[1]) }, FourDigits(lastOhms), FourDigits(Amps()), sn),
+                        Join(tester, location, new byte[] { 0xAA, 0xAA, settings[2] }, settings.Skip(3).ToArray(), new byte[1])));
                     Send(0x22, 0);
+                    break;
+                case 0x4F:  // the history list: one line a stored result
+                    for (int i = 0; i < results.Count; i++) Send(0x4F, Join(new byte[] { (byte)i, 0 }, Clock(results[i].Item1)));
+                    break;
+                case 0x46:  // one stored result: time, position, R, I, SN
+                    Send(0x46, results[data[0]].Item2);
+                    break;
+                case 0x48:  // one stored result: tester, location, temperatures and material
+                    Send(0x48, results[data[0]].Item3);
+                    break;
+                case 0x45:  // delete one
+                    results.RemoveAt(data[0]);
+                    Send(0x45, 0);
+                    break;
+                case 0x44:  // delete all
+                    results.Clear();
+                    Send(0x44, 0);
+                    break;
+                case 0x49:  // leave the history
+                    Send(0x49, 0);
                     break;
                 case 0x21:  // print
                     Send(0x21, 0);
@@ -152,8 +178,23 @@ namespace DCResistor.Instrument
 
         static void SendClock()
         {
-            DateTime now = DateTime.Now + clockOffset;
-            Send(0xB0, Bcd(now.Second), Bcd(now.Minute), Bcd(now.Hour), Bcd(now.Day), Bcd(now.Month), Bcd(now.Year % 100), 0, 0);
+            Send(0xB0, Join(Clock(DateTime.Now + clockOffset), new byte[2]));
+        }
+
+        // BCD s, min, h, d, mon, yy
+        static byte[] Clock(DateTime t)
+        {
+            return new[] { Bcd(t.Second), Bcd(t.Minute), Bcd(t.Hour), Bcd(t.Day), Bcd(t.Month), Bcd(t.Year % 100) };
+        }
+
+        // four digits (big-endian) and a range code c: the value is digits / 10^(c - 1) of the unit,
+        // c 0..1 kilo, 2..4 unit, 5..7 milli, 8..10 micro
+        static byte[] FourDigits(double v)
+        {
+            int c = 4 - (int)Math.Floor(Math.Log10(v));
+            int digits = (int)Math.Round(v * Math.Pow(10, c - 1));
+            if (digits > 9999) digits = (int)Math.Round(v * Math.Pow(10, --c - 1));
+            return new[] { (byte)(digits >> 24), (byte)(digits >> 16), (byte)(digits >> 8), (byte)digits, (byte)c };
         }
 
         static void Send(byte command, params byte[] data)
