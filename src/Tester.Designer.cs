@@ -819,6 +819,7 @@ namespace DCResistor
             this.btnSysSet.Name = "btnSysSet";
             this.btnSysSet.Size = new global::System.Drawing.Size(130, 30);
             this.btnSysSet.Text = "系统设置";
+            this.btnSysSet.Click += new global::System.EventHandler(this.btnSysSet_Click);
             // 
             // Tester
             // 

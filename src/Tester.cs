@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using System.IO.Ports;
+using System.Text;
 
 namespace DCResistor
 {
@@ -253,6 +254,20 @@ namespace DCResistor
         private void btnExitHistory_Click(object sender, EventArgs e)//退出历史数据查询
         {
             SendCommand(0x49, 0);
+        }
+        private void btnSysSet_Click(object sender, EventArgs e)//系统设置：设备编号，测试人员，测试地点（各8个ASCII字符，不足补空格），仪器时间取电脑时间
+        {
+            DateTime now = DateTime.Now;
+            SendCommand(0x64, Encoding.ASCII.GetBytes(this.textBoxSN.Text.PadRight(8)));
+            SendCommand(0x65, Encoding.ASCII.GetBytes(this.textBoxTP.Text.PadRight(8)));
+            SendCommand(0x66, Encoding.ASCII.GetBytes(this.textBoxLocation.Text.PadRight(8)));
+            SendCommand(0x67, Bcd(now.Year % 100), Bcd(now.Month), Bcd(now.Day));
+            SendCommand(0x68, Bcd(now.Hour), Bcd(now.Minute), Bcd(now.Second));
+            SendCommand(0x69, 0);
+        }
+        private static byte Bcd(int v)//两位十进制数转BCD码
+        {
+            return (byte)(v / 10 * 16 + v % 10);
         }
         private void DeleteRecvBuf(int n)//从接收Buffer中删除前n个字节
         {

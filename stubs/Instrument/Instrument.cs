@@ -120,6 +120,30 @@ namespace DCResistor.Instrument
                 case 0x49:  // leave the history
                     Send(0x49, 0);
                     break;
+                case 0x64:  // SN
+                    sn = data;
+                    Send(0x64, 0);
+                    break;
+                case 0x65:  // tester
+                    tester = data;
+                    Send(0x65, 0);
+                    break;
+                case 0x66:  // location
+                    location = data;
+                    Send(0x66, 0);
+                    break;
+                case 0x67:  // date: BCD yy, mon, d
+                    SetClock(new DateTime(2000 + FromBcd(data[0]), FromBcd(data[1]), FromBcd(data[2])) + (DateTime.Now + clockOffset).TimeOfDay);
+                    Send(0x67, 0);
+                    break;
+                case 0x68:  // time: BCD h, min, s
+                    SetClock((DateTime.Now + clockOffset).Date + new TimeSpan(FromBcd(data[0]), FromBcd(data[1]), FromBcd(data[2])));
+                    Send(0x68, 0);
+                    break;
+                case 0x69:  // settings done
+                    Send(0x69, 0);
+                    SendClock();
+                    break;
                 case 0x21:  // print
                     Send(0x21, 0);
                     break;
@@ -212,6 +236,16 @@ namespace DCResistor.Instrument
             frame[data.Length + 3] = (byte)sum;
             frame[data.Length + 4] = 0x2A;
             return frame;
+        }
+
+        static void SetClock(DateTime t)
+        {
+            clockOffset = t - DateTime.Now;
+        }
+
+        static int FromBcd(byte b)
+        {
+            return b / 16 * 10 + b % 16;
         }
 
         static byte Bcd(int v)
