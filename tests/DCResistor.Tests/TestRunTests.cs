@@ -7,12 +7,12 @@ namespace DCResistor.Tests
 {
     public class TestRunTests
     {
-        // 仪器回复 0x2F：10A 型，电流 10mA..10A 和自动，选 1A，分接 3，折算开，铜，测试温度 -20，折算温度 75
+        // 仪器回复 0x2F：10A 型，电流 10mA..10A（10A 重复一次）和自动，选 1A，分接 3，折算开，铜，测试温度 -20，折算温度 75
         static void ReadParameters(Bench bench)
         {
             bench.Click("btnReadPara");
             Assert.Equal(new byte[] { 0x24, 0x2F, 0x01, 0x00, 0x54, 0x2A }, bench.Received());
-            bench.Reply(0x2F, new byte[] { 0x03, 0x82, 0, 1, 2, 3, 4, 5, 0xFF, 0xFF, 3, 1, 1, 236, 1, 75, 0 });
+            bench.Reply(0x2F, new byte[] { 0x03, 0x82, 0, 1, 2, 3, 4, 5, 5, 0xFF, 3, 1, 1, 236, 1, 75, 0 });
         }
 
         // 开始测试并收到 0x23：测试界面的按钮随之切换
