@@ -14,7 +14,6 @@ namespace DCResistor.Instrument
     public static class Instrument
     {
         static SerialPort port;
-        static readonly object sendLock = new object();
         static byte[] sn = Encoding.ASCII.GetBytes("DC000001");
         static byte[] tester = Encoding.ASCII.GetBytes("TESTER01");
         static byte[] location = Encoding.ASCII.GetBytes("LAB 1   ");
@@ -26,7 +25,7 @@ namespace DCResistor.Instrument
         static bool testing, paused;
         static int seconds;
         static float lastOhms;
-        static readonly object gate = new object();
+        static readonly object gate = new object();   // held by every answer and every frame sent
         static Timer seconder, discharger;
         // stored results: when, and the data of their 0x46 and 0x48 answers
         static readonly List<Tuple<DateTime, byte[], byte[]>> results = new List<Tuple<DateTime, byte[], byte[]>>();
@@ -100,6 +99,17 @@ namespace DCResistor.Instrument
                         Join(tester, location, new byte[] { 0xAA, 0xAA, settings[2] }, settings.Skip(3).ToArray(), new byte[1])));
                     Send(0x22, 0);
                     break;
+                case 0x21:  // print
+                    Send(0x21, 0);
+                    break;
+                case 0x29:  // leave the test screen
+                    testing = false;
+                    Send(0x29, 0);
+                    Send(0xC0, 0);
+                    break;
+                case 0x4A:  // converted resistance of the last measurement
+                    Send(0x4A, Join(new byte[1], BitConverter.GetBytes(Converted(data[0], Temp(data, 1), Temp(data, 3)))));
+                    break;
                 case 0x4F:  // the history list: one line a stored result
                     for (int i = 0; i < results.Count; i++) Send(0x4F, Join(new byte[] { (byte)i, 0 }, Clock(results[i].Item1)));
                     break;
@@ -143,17 +153,6 @@ namespace DCResistor.Instrument
                 case 0x69:  // settings done
                     Send(0x69, 0);
                     SendClock();
-                    break;
-                case 0x21:  // print
-                    Send(0x21, 0);
-                    break;
-                case 0x29:  // leave the test screen
-                    testing = false;
-                    Send(0x29, 0);
-                    Send(0xC0, 0);
-                    break;
-                case 0x4A:  // converted resistance of the last measurement
-                    Send(0x4A, Join(new byte[1], BitConverter.GetBytes(Converted(data[0], Temp(data, 1), Temp(data, 3)))));
                     break;
             }
         }
@@ -224,7 +223,7 @@ namespace DCResistor.Instrument
         static void Send(byte command, params byte[] data)
         {
             byte[] frame = Frame(command, data);
-            lock (sendLock) port.Write(frame, 0, frame.Length);
+            port.Write(frame, 0, frame.Length);
         }
 
         // 0x24, command, n, data, checksum (low 8 bits of the sum of all bytes before it), 0x2A
