@@ -58,11 +58,11 @@ namespace DCResistor
 
             this.lblNotes.Text = "";
 
-            this.dt = Convert.ToDateTime("18990101".Substring(0, 4) + "-" + "18990101".Substring(4, 2) + "-" + "18990101".Substring(6, 2));
-            this.dtArcExtinction = Convert.ToDateTime("18990101".Substring(0, 4) + "-" + "18990101".Substring(4, 2) + "-" + "18990101".Substring(6, 2));
-            this.dtVoltage = Convert.ToDateTime("18990101".Substring(0, 4) + "-" + "18990101".Substring(4, 2) + "-" + "18990101".Substring(6, 2));
-            this.dtPause = Convert.ToDateTime("18990101".Substring(0, 4) + "-" + "18990101".Substring(4, 2) + "-" + "18990101".Substring(6, 2));
-            this.dtResume = Convert.ToDateTime("18990101".Substring(0, 4) + "-" + "18990101".Substring(4, 2) + "-" + "18990101".Substring(6, 2));
+            this.dt = new DateTime(1899, 1, 1);
+            this.dtArcExtinction = new DateTime(1899, 1, 1);
+            this.dtVoltage = new DateTime(1899, 1, 1);
+            this.dtPause = new DateTime(1899, 1, 1);
+            this.dtResume = new DateTime(1899, 1, 1);
         }
         private void comconnect()//串口选项连接初始化
         {
