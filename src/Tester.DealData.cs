@@ -562,8 +562,8 @@ namespace DCResistor
                                         lblDate.Text = "测试日期: 20" + (bufferArray[8] / 16).ToString() + (bufferArray[8] % 16).ToString() + "/" + (bufferArray[7] / 16).ToString() + (bufferArray[7] % 16).ToString() + "/" + (bufferArray[6] / 16).ToString() + (bufferArray[6] % 16).ToString();
                                         lblTime.Visible = true;
                                         lblTime.Text = "测试时间: " + (bufferArray[5] / 16).ToString() + (bufferArray[5] % 16).ToString() + ":" + (bufferArray[4] / 16).ToString() + (bufferArray[4] % 16).ToString() + ":" + (bufferArray[3] / 16).ToString() + (bufferArray[3] % 16).ToString();
-                                        lblFrequency.Visible = true;
-                                        lblFrequency.Text = "分接位置: " + (bufferArray[9] / 16).ToString() + (bufferArray[9] % 16).ToString();
+                                        lblHisPosition.Visible = true;
+                                        lblHisPosition.Text = "分接位置: " + (bufferArray[9] / 16).ToString() + (bufferArray[9] % 16).ToString();
                                         lblResistor.Visible = true;
                                         i = bufferArray[10] * 256 * 256 * 256 + bufferArray[11] * 256 * 256 + bufferArray[12] * 256 + bufferArray[13];
                                         int k = bufferArray[14];

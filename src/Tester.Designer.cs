@@ -110,7 +110,7 @@ namespace DCResistor
 
         private global::System.Windows.Forms.Label lblTestLocation;
 
-        private global::System.Windows.Forms.Label lblFrequency;
+        private global::System.Windows.Forms.Label lblHisPosition;
 
         private global::System.Windows.Forms.Label lblTestCurrent;
 
@@ -280,7 +280,7 @@ namespace DCResistor
             this.lblNotes = new global::System.Windows.Forms.Label();
             this.lblDate = new global::System.Windows.Forms.Label();
             this.lblTime = new global::System.Windows.Forms.Label();
-            this.lblFrequency = new global::System.Windows.Forms.Label();
+            this.lblHisPosition = new global::System.Windows.Forms.Label();
             this.lblHisCurrent = new global::System.Windows.Forms.Label();
             this.lblSN = new global::System.Windows.Forms.Label();
             this.lblTP = new global::System.Windows.Forms.Label();
@@ -533,12 +533,12 @@ namespace DCResistor
             this.lblTime.Size = new global::System.Drawing.Size(200, 22);
             this.lblTime.Visible = false;
             // 
-            // lblFrequency
+            // lblHisPosition
             // 
-            this.lblFrequency.Location = new global::System.Drawing.Point(355, 79);
-            this.lblFrequency.Name = "lblFrequency";
-            this.lblFrequency.Size = new global::System.Drawing.Size(200, 22);
-            this.lblFrequency.Visible = false;
+            this.lblHisPosition.Location = new global::System.Drawing.Point(355, 79);
+            this.lblHisPosition.Name = "lblHisPosition";
+            this.lblHisPosition.Size = new global::System.Drawing.Size(200, 22);
+            this.lblHisPosition.Visible = false;
             // 
             // lblHisCurrent
             // 

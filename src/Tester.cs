@@ -24,7 +24,7 @@ namespace DCResistor
             this.groupBox1.Controls.Add(this.lblTime);
             this.groupBox1.Controls.Add(this.lblSN);
             this.groupBox1.Controls.Add(this.lblCarrierTime);
-            this.groupBox1.Controls.Add(this.lblFrequency);
+            this.groupBox1.Controls.Add(this.lblHisPosition);
             this.groupBox1.Controls.Add(this.lblDate);
             this.groupBox1.Controls.Add(this.lblMa);
             this.groupBox1.Controls.Add(this.lblTemp);
@@ -323,7 +323,7 @@ namespace DCResistor
             lblCarrierTime.Visible = true;
             lblDate.Visible = false;
             lblTime.Visible = false;
-            lblFrequency.Visible = false;
+            lblHisPosition.Visible = false;
             lblSN.Visible = false;
             lblTP.Visible = false;
             lblTestLocation.Visible = false;

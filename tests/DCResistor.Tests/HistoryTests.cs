@@ -51,7 +51,7 @@ namespace DCResistor.Tests
                 bench.Reply(0x48, Bench.Ascii("TP000001LOCATION"), new byte[] { 0xAA, 0xAA, 1, 1, 236, 1, 75, 0, 0 });
                 Assert.Equal("测试日期: 2026/03/15", bench.Text("lblDate"));
                 Assert.Equal("测试时间: 12:34:56", bench.Text("lblTime"));
-                Assert.Equal("分接位置: 03", bench.Text("lblFrequency"));
+                Assert.Equal("分接位置: 03", bench.Text("lblHisPosition"));
                 Assert.Equal("实测电阻: 1.500 Ω", bench.Text("lblResistor"));
                 Assert.Equal("测试电流: 1.000 A", bench.Text("lblHisCurrent"));
                 Assert.Equal("设备编号: SN123456", bench.Text("lblSN"));
